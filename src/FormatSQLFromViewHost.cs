@@ -7,6 +7,7 @@ using Microsoft.VisualStudio.Text.Operations;
 using Microsoft.VisualStudio.TextManager.Interop;
 using System;
 using System.Windows.Forms;
+using LibraryLicense;
 
 namespace SQLinFormVSIX
 {

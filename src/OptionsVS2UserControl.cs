@@ -1138,21 +1138,14 @@ namespace SQLinFormVSIX
         }
 
 
-        /// <summary>
-        /// Unlike the other handlers, this one writes pageL only while initDone is true. A restore
-        /// or a profile load therefore changes the checkbox without updating LinebreakAfterComma or
-        /// Profile0String from here.
-        /// </summary>
         private void linebreakAfterCommaCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            if (initDone)
-            {
-                pageL.LinebreakAfterComma = linebreakAfterCommaCheckBox.Checked;
 
-                pageL.Profile0String = concatCurrentOptions();
+            pageL.LinebreakAfterComma = linebreakAfterCommaCheckBox.Checked;
 
-                formatExampleWithProfile0();
-            }
+            pageL.Profile0String = concatCurrentOptions();
+
+            formatExampleWithProfile0();
         }
 
         private void linebreakBeforeCommaCheckBox_CheckedChanged(object sender, EventArgs e)
