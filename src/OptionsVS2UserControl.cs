@@ -909,7 +909,7 @@ namespace SQLinFormVSIX
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel1.Controls.Add(this.loadProfile1Button, 0, 0);
-            this.tableLayoutPanel1.Controls.Add(this.saveProfile2Button, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.saveProfile2Button, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.loadProfile4Button, 3, 0);
             this.tableLayoutPanel1.Controls.Add(this.loadProfile3Button, 2, 0);
             this.tableLayoutPanel1.Controls.Add(this.loadProfile2Button, 1, 0);

@@ -76,7 +76,8 @@ namespace Microsoft.VisualStudio.TextManager.Interop
         public PropertyCollection Properties { get; } = new PropertyCollection();
 
         public VirtualSnapshotPoint Start => new VirtualSnapshotPoint(new SnapshotPoint(this, box.SelectionStart));
-        public VirtualSnapshotPoint End => new VirtualSnapshotPoint(new SnapshotPoint(this, box.SelectionStart + box.SelectionLength));
+        // Mono's SelectionLength counts a line break twice; the selected text has the true length.
+        public VirtualSnapshotPoint End => new VirtualSnapshotPoint(new SnapshotPoint(this, box.SelectionStart + box.SelectedText.Length));
         public IList<SnapshotSpan> SelectedSpans => new[] { new SnapshotSpan(Start.Position, End.Position) };
 
         public string GetText() => box.Text;
