@@ -663,6 +663,7 @@ namespace SQLFormatter
                 inline++;
                 return;
             }
+            // Break before "(", after it, before ")", after it; indent the content.
             bool[] options;
             switch (kind)
             {

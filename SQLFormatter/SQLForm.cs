@@ -241,22 +241,23 @@ namespace SQLFormatter
             return keywords;
         }
 
+        /// <summary>
+        /// How each language escapes its quote in a string: b with a backslash (and the backslash
+        /// itself), d by doubling it, t with a tilde, n not at all.
+        /// </summary>
+        private const string EscapeStyles = "ndbbnbbbbddbbtddddd";
+
         private static string QuoteOf(int language) => language == 9 || language == 10 ? "'" : "\"";
 
         private static string Escape(int language, string line)
         {
-            switch (language)
+            string quote = QuoteOf(language);
+            switch (EscapeStyles[language])
             {
-                case 2: case 3: case 5: case 6: case 7: case 8: case 11: case 12:
-                    return line.Replace("\\", "\\\\").Replace("\"", "\\\"");
-                case 1: case 14: case 15: case 16: case 17: case 18:
-                    return line.Replace("\"", "\"\"");
-                case 9: case 10:
-                    return line.Replace("'", "''");
-                case 13:
-                    return line.Replace("\"", "~\"");
-                default:
-                    return line;
+                case 'b': return line.Replace("\\", "\\\\").Replace(quote, "\\" + quote);
+                case 'd': return line.Replace(quote, quote + quote);
+                case 't': return line.Replace(quote, "~" + quote);
+                default: return line;
             }
         }
 
@@ -305,20 +306,12 @@ namespace SQLFormatter
             }
             string quote = QuoteOf(language);
             string content;
-            switch (language)
+            switch (EscapeStyles[language])
             {
-                case 2: case 3: case 5: case 6: case 7: case 8: case 11: case 12:
-                    content = "((?:[^\"\\\\]|\\\\.)*)";
-                    break;
-                case 4:
-                    content = "([^\"]*)";
-                    break;
-                case 13:
-                    content = "((?:[^\"~]|~.)*)";
-                    break;
-                default:
-                    content = "((?:[^" + quote + "]|" + quote + quote + ")*)";
-                    break;
+                case 'b': content = "((?:[^\"\\\\]|\\\\.)*)"; break;
+                case 'd': content = "((?:[^" + quote + "]|" + quote + quote + ")*)"; break;
+                case 't': content = "((?:[^\"~]|~.)*)"; break;
+                default: content = "([^\"]*)"; break;
             }
             Regex[] forms = LanguageLines[language].Select(form =>
             {
@@ -352,19 +345,11 @@ namespace SQLFormatter
                     return input;
                 }
                 string text = match.Groups[1].Value;
-                switch (language)
+                switch (EscapeStyles[language])
                 {
-                    case 2: case 3: case 5: case 6: case 7: case 8: case 11: case 12:
-                        text = Regex.Replace(text, "\\\\([\\\\\"])", "$1");
-                        break;
-                    case 13:
-                        text = text.Replace("~\"", "\"");
-                        break;
-                    case 4:
-                        break;
-                    default:
-                        text = text.Replace(quote + quote, quote);
-                        break;
+                    case 'b': text = Regex.Replace(text, "\\\\([\\\\\"])", "$1"); break;
+                    case 'd': text = text.Replace(quote + quote, quote); break;
+                    case 't': text = text.Replace("~\"", "\""); break;
                 }
                 sql.Add(text);
             }
