@@ -325,6 +325,11 @@ namespace SQLFormatter
             return null;
         }
 
+        /// <summary>
+        /// The length of a keyword of several words, written with one space between them.
+        /// </summary>
+        private int KeywordLength(int at, int words) => Enumerable.Range(at, words).Sum(k => tokens[k].Text.Length) + words - 1;
+
         private bool LinebreakAfter(string clause)
         {
             switch (clause)
@@ -346,7 +351,7 @@ namespace SQLFormatter
         {
             // The first clause of a bracket stays beside the bracket unless a break follows it.
             bool besideBracket = f.Kind == Kind.Select && f.Empty;
-            int length = Enumerable.Range(pos, words).Sum(k => tokens[k].Text.Length) + words - 1;
+            int length = KeywordLength(pos, words);
             if (!besideBracket)
             {
                 // Right-justified keywords end in the column of the statement's longest one.
@@ -600,7 +605,7 @@ namespace SQLFormatter
                 int words;
                 if (depth == 0 && t.Keyword && ClauseAt(k, out words) != null)
                 {
-                    width = Math.Max(width, Enumerable.Range(k, words).Sum(w => tokens[w].Text.Length) + words - 1);
+                    width = Math.Max(width, KeywordLength(k, words));
                     k += words - 1;
                 }
             }
