@@ -14,7 +14,7 @@ namespace SQLinFormVSIX
         internal SQLinFormCommandPackage ppackage;
         private OptionsLicenseDialog pageL;
 
-        private readonly TableLayoutPanel layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
+        private readonly TableLayoutPanel layout = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, AutoSize = true };
         private readonly TextBox firstNameTextBox = new TextBox { Width = 250 };
         private readonly TextBox nameTextBox = new TextBox { Width = 250 };
         private readonly TextBox licenseTypeTextBox = new TextBox { Width = 250 };

@@ -1079,10 +1079,13 @@ namespace SQLinFormVSIX
             // The formatter instance is kept and reused for every preview refresh.
             fvExampleSQL = new FormatSQLFromViewHost(ppackage);
             pageL = (OptionsLicenseDialog)ppackage.GetDialogPage(typeof(OptionsLicenseDialog));
+            string profile = pageL.Profile0String;
 
             initDone = false;
 
-            restoreOptionsOnUserControl(pageL.Profile0String);
+            // The page's own settings first, for the positions that a profile not yet written lacks.
+            restoreOptionsOnUserControl(concatCurrentOptions());
+            restoreOptionsOnUserControl(profile);
 
             initDone = true;
 

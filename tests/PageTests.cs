@@ -75,6 +75,19 @@ namespace Tests
         }
 
         [Fact]
+        public void LineBreaksShowsTheSettingsInUseOnItsFirstOpening()
+        {
+            using (Host host = new Host())
+            {
+                Control page = host.Open(typeof(OptionsVS2Dialog));
+                Assert.True(Host.Find<CheckBox>(page, "After Comma").Checked);
+                Assert.False(Host.Find<CheckBox>(page, "Before Comma").Checked);
+                Assert.Equal("1", Host.Beside<ComboBox>(page, "Columns per Line:").Text);
+                Assert.Contains("ProductNumber,\n", Host.Preview(page));
+            }
+        }
+
+        [Fact]
         public void LoadingAProfileKeepsItsCommaSetting()
         {
             using (Host host = new Host())
