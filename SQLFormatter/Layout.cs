@@ -257,6 +257,8 @@ namespace SQLFormatter
                         Break(f.Open);
                         Put(t);
                         BreakLater(f.Open);
+                        // The statement that the block belongs to ends with it.
+                        Top.InStatement = false;
                         return;
                     }
                     break;
@@ -350,12 +352,21 @@ namespace SQLFormatter
         private void Clause(Frame f, string clause, int words)
         {
             // The first clause of a bracket stays beside the bracket unless a break follows it.
-            bool besideBracket = f.Kind == Kind.Select && f.Empty;
+            bool besideBracket = f.Kind == Kind.Select && f.Empty && pending < 0;
             int length = KeywordLength(pos, words);
             if (!besideBracket)
             {
                 // Right-justified keywords end in the column of the statement's longest one.
                 Break(f.Base + (o.alignmentKeyword ? f.KeywordWidth - length : 0));
+            }
+            else if (o.alignmentKeyword)
+            {
+                // Beside the bracket the keyword is padded, or the others move, so that all end in
+                // one column.
+                string space = Spacing(prev, tokens[pos]);
+                int end = cur.Indent + cur.Text.Length + space.Length + length;
+                nextSpace = space + new string(' ', Math.Max(0, f.Base + f.KeywordWidth - end));
+                f.Base = Math.Max(f.Base, end - f.KeywordWidth);
             }
             bool union = clause.StartsWith("UNION", StringComparison.Ordinal) && o.doubleLinebreakUNION;
             if (union)
@@ -531,6 +542,10 @@ namespace SQLFormatter
             {
                 Break(f.Base);
             }
+            else if (pos == 0 || tokens[pos - 1].Kind != TokenKind.LineComment)
+            {
+                pending = -1;
+            }
             Put(t);
             EndInlineStatement(f);
             f.Clause = null;
@@ -569,8 +584,9 @@ namespace SQLFormatter
                 {
                     return int.MaxValue;
                 }
-                depth += t.Kind == TokenKind.Open ? 1 : t.Kind == TokenKind.Close ? -1 : 0;
-                if (statement && (depth < 0 || (t.Is("END") && cases-- == 0)))
+                // A stray closing bracket does not end the statement.
+                depth = Math.Max(0, depth + (t.Kind == TokenKind.Open ? 1 : t.Kind == TokenKind.Close ? -1 : 0));
+                if (statement && t.Is("END") && cases-- == 0)
                 {
                     break;
                 }
@@ -798,6 +814,8 @@ namespace SQLFormatter
         {
             bool alone = t.Newlines > 0 || (lines.Count == 0 && cur.Text.Length == 0);
             Token next = pos + 1 < tokens.Count ? tokens[pos + 1] : null;
+            // What follows goes where it would have gone without the comment.
+            int resume = pending >= 0 ? pending : cur.Indent;
             bool line = t.Kind == TokenKind.LineComment;
             if (alone || cur.Text.Length == 0 || (line ? o.linebreakBeforeLineComment : o.linebreakBeforeBlockComment))
             {
@@ -818,7 +836,7 @@ namespace SQLFormatter
             // line.
             if (line || (next != null && next.Newlines > 0))
             {
-                pending = pending >= 0 ? pending : cur.Indent;
+                pending = pending >= 0 ? pending : resume;
             }
         }
 
@@ -886,7 +904,7 @@ namespace SQLFormatter
 
         private void AddBlank()
         {
-            if (inline > 0)
+            if (inline > 0 && cur.Text.Length > 0)
             {
                 return;
             }
@@ -942,12 +960,14 @@ namespace SQLFormatter
                 f.ListFirst = cur.Indent + cur.Text.Length;
             }
             f.Empty = false;
+            if (t.IsComparison && cur.OpPos < 0 && f.OpBlock > 0)
+            {
+                // The line's first operator joins the block of the condition that it stands in.
+                cur.OpBlock = f.OpBlock;
+                cur.OpPos = cur.Text.Length;
+            }
             if (cur.Owner == f)
             {
-                if (t.IsComparison && cur.OpPos < 0 && cur.OpBlock > 0 && cur.OpBlock == f.OpBlock)
-                {
-                    cur.OpPos = cur.Text.Length;
-                }
                 if (t.Is("AS") && cur.AsPos < 0 && cur.AsBlock > 0 && cur.AsBlock == f.AsBlock && cur.Text.ToString().Trim().Length > 0)
                 {
                     cur.AsPos = cur.Text.Length;
@@ -970,6 +990,11 @@ namespace SQLFormatter
             {
                 return "";
             }
+            // A cast, and a string that follows a word directly (N'abc'), stay joined.
+            if (p.Text == "::" || t.Text == "::" || (t.Kind == TokenKind.String && p.Kind == TokenKind.Word && t.Space.Length == 0))
+            {
+                return "";
+            }
             string input = o.suppressSpace && t.Space.Length > 0 ? " " : t.Space;
             if (t.Kind == TokenKind.Comma || p.Kind == TokenKind.Comma)
             {
@@ -980,6 +1005,15 @@ namespace SQLFormatter
                     case "oneSpaceAfterComma": return before ? "" : " ";
                     case "oneSpaceBeforeComma": return before ? " " : "";
                     case "oneSpaceAroundComma": return " ";
+                    default: return input;
+                }
+            }
+            if (t.IsComparison || p.IsComparison)
+            {
+                switch (o.equalSpaces)
+                {
+                    case "noSpacesAroundEqual": return "";
+                    case "oneSpaceAroundEqual": return " ";
                     default: return input;
                 }
             }
@@ -999,15 +1033,6 @@ namespace SQLFormatter
             {
                 return "";
             }
-            if (t.IsComparison || p.IsComparison)
-            {
-                switch (o.equalSpaces)
-                {
-                    case "noSpacesAroundEqual": return "";
-                    case "oneSpaceAroundEqual": return " ";
-                    default: return input;
-                }
-            }
             if (p.Unary || p.Text == "." || t.Text == ".")
             {
                 return "";
@@ -1018,15 +1043,14 @@ namespace SQLFormatter
         private static int LeftWidth(Line l, int at) => l.Text.ToString(0, at).TrimEnd().Length;
 
         /// <summary>
-        /// Pads the text before position at to width columns, keeping the white space that stood
+        /// Pads the text before position at to width columns, with the white space that stood
         /// before at when keepGap is set, and moves the marks behind it along.
         /// </summary>
         private static void PadBefore(Line l, int at, int width, bool keepGap)
         {
             string text = l.Text.ToString();
-            string left = text.Substring(0, at).TrimEnd();
-            string gap = keepGap ? text.Substring(left.Length, at - left.Length) : "";
-            string padded = left.PadRight(width) + gap + text.Substring(at);
+            string left = keepGap ? text.Substring(0, at) : text.Substring(0, at).TrimEnd();
+            string padded = left.PadRight(width) + text.Substring(at);
             int delta = padded.Length - text.Length;
             l.Text.Clear().Append(padded);
             l.OpPos += l.OpPos >= at ? delta : 0;
@@ -1038,7 +1062,7 @@ namespace SQLFormatter
         {
             foreach (IGrouping<int, Line> block in lines.Where(l => l.OpBlock > 0 && l.OpPos >= 0).GroupBy(l => l.OpBlock))
             {
-                int column = block.Max(l => l.Indent + LeftWidth(l, l.OpPos));
+                int column = block.Max(l => l.Indent + l.OpPos);
                 foreach (Line l in block)
                 {
                     PadBefore(l, l.OpPos, column - l.Indent, true);

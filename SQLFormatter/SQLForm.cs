@@ -202,8 +202,7 @@ namespace SQLFormatter
                 int from = 0;
                 if (!inRegion && noFormatWanted && noFormatStart.Length > 0 && line.Contains(noFormatStart))
                 {
-                    output.AddRange(new Layout(this).Format(string.Join("\n", chunk)));
-                    chunk.Clear();
+                    FormatChunk(output, chunk);
                     inRegion = true;
                     from = line.IndexOf(noFormatStart, StringComparison.Ordinal) + noFormatStart.Length;
                 }
@@ -218,12 +217,31 @@ namespace SQLFormatter
                     chunk.Add(line);
                 }
             }
-            output.AddRange(new Layout(this).Format(string.Join("\n", chunk)));
+            FormatChunk(output, chunk);
             while (output.Count > 0 && output[output.Count - 1].Trim().Length == 0)
             {
                 output.RemoveAt(output.Count - 1);
             }
             formattedSQL = string.Join(Environment.NewLine, Wrap(output));
+        }
+
+        /// <summary>
+        /// Formats the lines between no-format regions; a run of empty lines at either end stays
+        /// as one empty line beside the region.
+        /// </summary>
+        private void FormatChunk(List<string> output, List<string> chunk)
+        {
+            Action<int> keepEmptyLine = at =>
+            {
+                if (keepEmptyLines && !copiedFromProgram && chunk.Count > 0 && chunk[at].Trim().Length == 0 && output.Count > 0 && output[output.Count - 1].Trim().Length > 0)
+                {
+                    output.Add("");
+                }
+            };
+            keepEmptyLine(0);
+            output.AddRange(new Layout(this).Format(string.Join("\n", chunk)));
+            keepEmptyLine(chunk.Count - 1);
+            chunk.Clear();
         }
 
         public string getFormattedSQLinstring()
@@ -313,9 +331,13 @@ namespace SQLFormatter
                 case 't': content = "((?:[^\"~]|~.)*)"; break;
                 default: content = "([^\"]*)"; break;
             }
-            Regex[] forms = LanguageLines[language].Select(form =>
+            // Where the other lines only join their string to the first line's, the joiner may end a
+            // line or start the next.
+            string other = LanguageLines[language][1];
+            string joiner = other.Contains("{0}") ? "" : "(?:" + Regex.Escape(other.Replace("{1}", "").Replace("_", "").Trim()) + "\\s*)?";
+            Regex[] forms = new[] { LanguageLines[language][0], joiner.Length > 0 ? "{1}" : other }.Select(form =>
             {
-                StringBuilder pattern = new StringBuilder("^\\s*");
+                StringBuilder pattern = new StringBuilder("^\\s*" + joiner);
                 string body = form.EndsWith(" & _", StringComparison.Ordinal) ? form.Substring(0, form.Length - 4) : form.TrimEnd(';');
                 for (int i = 0; i < body.Length; i++)
                 {
@@ -329,7 +351,7 @@ namespace SQLFormatter
                         pattern.Append(body[i] == ' ' ? "\\s*" : Regex.Escape(body[i].ToString()));
                     }
                 }
-                return new Regex(pattern.Append("\\s*(?:;|&\\s*_)?\\s*$").ToString());
+                return new Regex(pattern.Append("\\s*" + joiner + "(?:;|&\\s*_)?\\s*$").ToString());
             }).ToArray();
             List<string> sql = new List<string>();
             foreach (string line in input.Replace("\r\n", "\n").Split('\n'))

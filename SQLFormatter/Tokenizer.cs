@@ -48,7 +48,7 @@ namespace SQLFormatter
 
     internal static class Tokenizer
     {
-        private static readonly string[] Operators = { "<>", "!=", "<=", ">=", "||", "=", "<", ">", "+", "-", "*", "/", "%" };
+        private static readonly string[] Operators = { "<>", "!=", "<=", ">=", "||", "::", "=", "<", ">", "+", "-", "*", "/", "%" };
 
         private static bool IsWordChar(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '#' || c == '$';
 

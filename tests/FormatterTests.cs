@@ -64,12 +64,15 @@ namespace Tests
                 Assert.Contains("\n    FROM\n", sql);
                 Assert.Contains("\n   WHERE\n", sql);
                 Assert.Contains("\nORDER BY\n", sql);
+                Assert.Contains(Lines("     b IN ( SELECT", "               c", "              FROM"),
+                    Format("select a from t where b in (select c from u where d = 1 group by c) order by a;", f => f.setAlignmentKeyword(true)));
             }
 
             [Fact]
             public void SemicolonEndsTheLastLineWhenNotOnItsOwn()
             {
                 Assert.EndsWith(Lines("     a,", "     b;"), Format(Query, f => f.setLinebreakBeforeSemikolon(false)));
+                Assert.EndsWith(Lines("          x = 1;", "END;"), Format("create procedure p as begin select a from t where x = 1; end;", f => f.setLinebreakBeforeSemikolon(false)));
             }
 
             [Fact]
@@ -77,6 +80,8 @@ namespace Tests
             {
                 Assert.Equal("SELECT a FROM t;", Format("select a from t;"));
                 Assert.Equal(Lines("SELECT", "     a", "FROM", "     t", ";"), Format("select a from t;", f => f.setSmallSQLWidth(0)));
+                Assert.EndsWith(Lines("END", "SET @c = 2;"), Format("if (@a > 0) begin set @b = 1; end set @c = 2;"));
+                Assert.StartsWith(Lines("SELECT", "     a)", "FROM"), Format("select a) from table_one where x = 1 and y = 2;"));
             }
 
             [Fact]
@@ -146,6 +151,14 @@ namespace Tests
             }
 
             [Fact]
+            public void OperatorsAlignWithTheBlockOfTheirCondition()
+            {
+                Assert.EndsWith(Lines("     a      =1", "     AND bb <> 2"), Format("select a, b from t where a=1 and bb <> 2"));
+                Assert.EndsWith(Lines("     JOIN t2 ON t1.id = t2.id", "          AND t1.kk   >= t2.kk", ";"),
+                    Format("select a from t1 join t2 on t1.id = t2.id and t1.kk >= t2.kk;", f => { f.setLinebreakJoin(false); f.setLinebreakAfterJOIN(false); f.setLinebreakAfterON(false); }));
+            }
+
+            [Fact]
             public void EqualSignsOfASetListAlign()
             {
                 Assert.Contains(Lines("SET a   = 1,", "    bbb = 2"), Format("update t set a = 1, bbb = 2 where id = 1"));
@@ -180,7 +193,7 @@ namespace Tests
             public void ConditionBracketsFollowTheirOptions()
             {
                 string sql = "select a from t where (alpha = 1 or beta = 2) and x = 1";
-                Assert.EndsWith(Lines("     (alpha = 1", "          OR beta = 2)", "     AND x = 1"), Format(sql));
+                Assert.EndsWith(Lines("     (alpha       = 1", "          OR beta = 2)", "     AND x = 1"), Format(sql));
                 Assert.EndsWith(Lines("     (", "     alpha   = 1", "     OR beta = 2", "     )", "     AND x = 1"),
                     Format(sql, f => { f.setLineBreakBeforeConditionBracket(true); f.setLinebreakAfterConditionBr(true); f.setLineBreakBeforeCloseConditionBracket(true); f.setLineBreakAfterCloseConditionBracket(true); f.setIndentionConditionBracket(false); }));
             }
@@ -256,6 +269,7 @@ namespace Tests
             public void LineCommentsAlignAndEmptyLinesAreKept()
             {
                 Assert.StartsWith(Lines("SELECT", "     a,  -- first", "     bb, -- second", "     c", "", "FROM", "     t", "     /* block */", "WHERE"), Format(Sql));
+                Assert.Equal(Lines("SELECT a FROM t;", "-- c", "", "SELECT b FROM u;"), Format("select a from t;\n-- c\n\nselect b from u;"));
             }
 
             [Fact]
@@ -280,6 +294,7 @@ namespace Tests
                 string sql = "select a from t where b in (select b\n -- in the bracket\n from u)";
                 Assert.Contains(Lines("               b", "          -- in the bracket", "          FROM"), Format(sql));
                 Assert.Contains(Lines("               b", "     -- in the bracket", "          FROM"), Format(sql, f => f.setIndentParaComment(false)));
+                Assert.Contains(Lines("               a,", "          -- second column", "               b"), Format("select x from t where y in (select a,\n   -- second column\n   b from u where c = 1);"));
             }
         }
 
@@ -316,6 +331,8 @@ namespace Tests
                 Assert.EndsWith(Lines("     a = 1", "     AND b <> 2"), Format(Sql, f => { f.setEqualSpaces("oneSpaceAroundEqual"); f.setAlignmentOperator(false); }));
                 Assert.EndsWith(Lines("     a=1", "     AND b  <>  2"), Format(Sql, f => { f.setSuppressSpace(false); f.setAlignmentOperator(false); }));
                 Assert.EndsWith(Lines("     a=1", "     AND b <> 2"), Format(Sql, f => f.setAlignmentOperator(false)));
+                Assert.EndsWith(Lines("     f(x) = 2", "     AND bb = (1 + 2)", ";"), Format("select a from t where f(x)=2 and bb=(1+2);", f => { f.setEqualSpaces("oneSpaceAroundEqual"); f.setAlignmentOperator(false); }));
+                Assert.Equal("SELECT N'abc', x::int FROM t", Format("select N'abc', x::int from t", f => f.setSmallSQLWidth(80)));
             }
         }
 
@@ -366,6 +383,13 @@ namespace Tests
             public void PlainSqlStaysPlainWhateverTheSourceLanguage()
             {
                 Assert.Equal(Format(Sql, f => f.setSourceSQLLanguage(0)), Format(Sql, f => f.setSourceSQLLanguage(2)));
+                Assert.Equal("SELECT \"Name\" FROM t", Format("select \"Name\" from t"));
+            }
+
+            [Fact]
+            public void TheJoinerMayEndALineOrStartTheNext()
+            {
+                Assert.Equal(Format("select a, b from t where x = 1"), Format("String q = \"select a, b \" +\n  \"from t where x = 1\";", f => f.setSourceSQLLanguage(7)));
             }
         }
 
@@ -374,8 +398,8 @@ namespace Tests
             [Fact]
             public void LinesBetweenTheMarkersAreCopiedUnchanged()
             {
-                string sql = "select a from t;\n-- off\nselect   b\n   from u;\n-- on\nselect c from v;";
-                Assert.Equal(Lines("SELECT a FROM t;", "-- off", "select   b", "   from u;", "-- on", "SELECT c FROM v;"),
+                string sql = "select a from t;\n\n-- off\nselect   b\n   from u;\n-- on\n\nselect c from v;";
+                Assert.Equal(Lines("SELECT a FROM t;", "", "-- off", "select   b", "   from u;", "-- on", "", "SELECT c FROM v;"),
                     Format(sql, f => { f.setnoFormatWanted(true); f.setnoFormatStart("off"); f.setnoFormatEnd("on"); }));
                 Assert.DoesNotContain("select   b", Format(sql, f => { f.setnoFormatStart("off"); f.setnoFormatEnd("on"); }));
             }
