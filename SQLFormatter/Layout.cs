@@ -502,6 +502,14 @@ namespace SQLFormatter
         private void Starter(Frame f)
         {
             Break(f.Base);
+            EndClause(f);
+        }
+
+        /// <summary>
+        /// Forgets the clause, condition and alignment blocks of a statement that ends.
+        /// </summary>
+        private static void EndClause(Frame f)
+        {
             f.Clause = null;
             f.Condition = false;
             f.OpBlock = 0;
@@ -548,12 +556,8 @@ namespace SQLFormatter
             }
             Put(t);
             EndInlineStatement(f);
-            f.Clause = null;
-            f.Condition = false;
+            EndClause(f);
             f.InStatement = false;
-            f.OpBlock = 0;
-            f.AsBlock = 0;
-            f.JoinCol = -1;
             BreakLater(f.Base);
         }
 
@@ -836,7 +840,7 @@ namespace SQLFormatter
             // line.
             if (line || (next != null && next.Newlines > 0))
             {
-                pending = pending >= 0 ? pending : resume;
+                pending = resume;
             }
         }
 
@@ -947,7 +951,6 @@ namespace SQLFormatter
             {
                 // A line that a CASE starts belongs to the list or condition around the CASE.
                 cur.Owner = stack.Last(frame => frame.Kind != Kind.Case);
-                cur.OpBlock = cur.Owner.OpBlock;
                 cur.AsBlock = cur.Owner.AsBlock;
             }
             else
