@@ -50,7 +50,7 @@ namespace SQLinFormVSIX
       {
         using (StreamReader r = new StreamReader(cfgFileName))
         {
-          CfgFileTextInString = r.ReadLine();
+          CfgFileTextInString = r.ReadLine() ?? "";
           fileFound = true;
         }
       }

@@ -301,7 +301,7 @@ namespace SQLinFormVSIX
 
         //OptionsVS4Dialog_start
         public bool alignmentAsPosition { get; set; } = false;
-        public int alignmentAsPositionNumber = 60;
+        public int alignmentAsPositionNumber { get; set; } = 60;
         public bool AlignEqual { get; set; } = true;
         public bool AlignLineComments { get; set; } = true;
         public bool DeleteComments { get; set; } = false;
@@ -419,9 +419,9 @@ namespace SQLinFormVSIX
 
         protected override void OnApply(PageApplyEventArgs e)
         {
-            // A value above 4 shows the message and cancels the apply. base.OnApply, which saves
-            // the values, is skipped on this branch.
-            if (profileNumber > 4)
+            // A value outside 1 to 4 shows the message and cancels the apply. base.OnApply, which
+            // saves the values, is skipped on this branch.
+            if (profileNumber < 1 || profileNumber > 4)
 
             {
                 Microsoft.VisualStudio.Shell.VsShellUtilities.ShowMessageBox(
@@ -444,7 +444,7 @@ namespace SQLinFormVSIX
         protected override void OnDeactivate(CancelEventArgs e)
         {
             // This is the same test as in OnApply, run when the user tries to leave the page.
-            if (profileNumber > 4)
+            if (profileNumber < 1 || profileNumber > 4)
             {
                 Microsoft.VisualStudio.Shell.VsShellUtilities.ShowMessageBox(
              this.Site,
@@ -455,7 +455,7 @@ namespace SQLinFormVSIX
              OLEMSGDEFBUTTON.OLEMSGDEFBUTTON_FIRST);
 
                 // Cancelling the deactivation keeps the user on this page until the number is
-                // changed to 4 or less.
+                // changed to 1, 2, 3 or 4.
                 e.Cancel = true;
 
             }

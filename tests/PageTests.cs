@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using SQLinFormVSIX;
 using Xunit;
@@ -61,6 +62,13 @@ namespace Tests
         }
 
         [Fact]
+        public void AlignmentAndCommentsKeepsTheColumnOfAS()
+        {
+            AssertChangeShows(typeof(OptionsVS3Dialog), page => { Host.Find<CheckBox>(page, "AS at a fixed column").Checked = true; Host.Beside<NumericUpDown>(page, "Column of AS:").Value = 20; },
+                l => l.alignmentAsPositionNumber, 20, 74, "20", "     a             AS x");
+        }
+
+        [Fact]
         public void WhiteSpacesPutsSpacesOutsideBrackets()
         {
             AssertChangeShows(typeof(OptionsVS5Dialog), page => Host.Beside<ComboBox>(page, "Brackets:").SelectedIndex = 3,
@@ -102,6 +110,18 @@ namespace Tests
                 Host.Find<CheckBox>(page, "After AND/OR").Checked = true;
                 Assert.False(afterComma.Checked);
                 Assert.Equal("False", Host.Position(host.Licence.Profile0String, 13));
+            }
+        }
+
+        [Fact]
+        public void AnEmptyProfileFileIsRejected()
+        {
+            using (Host host = new Host())
+            {
+                string userData = Path.Combine(host.Folder, "licence") + @"\sqlinform_userdata";
+                Directory.CreateDirectory(userData);
+                File.WriteAllText(userData + @"\sqlinform1.cfg", "");
+                Assert.False(new ConfigFile(Path.Combine(host.Folder, "licence")).checkProfile(1));
             }
         }
 
