@@ -118,10 +118,10 @@ namespace Tests
         {
             using (Host host = new Host())
             {
-                string userData = Path.Combine(host.Folder, "licence") + @"\sqlinform_userdata";
-                Directory.CreateDirectory(userData);
-                File.WriteAllText(userData + @"\sqlinform1.cfg", "");
-                Assert.False(new ConfigFile(Path.Combine(host.Folder, "licence")).checkProfile(1));
+                string licence = Path.Combine(host.Folder, "licence");
+                Directory.CreateDirectory(licence + @"\sqlinform_userdata");
+                File.WriteAllText(licence + @"\sqlinform_userdata\sqlinform1.cfg", "");
+                Assert.False(new ConfigFile(licence).checkProfile(1));
             }
         }
 
